@@ -1,0 +1,9 @@
+namespace XamGridWPFReporting
+{
+    /// <summary>
+    /// A product row of a category; Category.Products holds these.
+    /// </summary>
+    public class Product
+    {
+    }
+}
