@@ -20,6 +20,7 @@ namespace XamGridWPFReporting
         public MainWindow()
         {
             InitializeComponent();
+            xamGrid.DataContext = DataSource.DataView;
         }
 
         /// <summary>
