@@ -46,7 +46,7 @@ namespace System.Data.OleDb
         public OleDbDataAdapter(string selectCommandText, OleDbConnection selectConnection)
         {
             string fileName = selectCommandText.Substring(selectCommandText.IndexOf(" FROM ", StringComparison.OrdinalIgnoreCase) + 6).Trim();
-            path = Path.Combine(selectConnection.Folder.Replace('\\', Path.DirectorySeparatorChar), fileName.Replace('\\', Path.DirectorySeparatorChar));
+            path = Path.Combine(selectConnection.Folder, fileName).Replace('\\', Path.DirectorySeparatorChar);
         }
 
         /// <summary>
