@@ -24,7 +24,7 @@ namespace XamGridWPFReporting
             {
                 // Assigning the current value again raises no event; string != compares by value,
                 // not by reference.
-                if ((categoryID != value))
+                if (categoryID != value)
                 {
                     categoryID = value;
                     OnPropertyChanged("CategoryID");
@@ -40,7 +40,7 @@ namespace XamGridWPFReporting
             }
             set
             {
-                if ((categoryName != value))
+                if (categoryName != value)
                 {
                     categoryName = value;
                     OnPropertyChanged("CategoryName");
@@ -56,7 +56,7 @@ namespace XamGridWPFReporting
             }
             set
             {
-                if ((description != value))
+                if (description != value)
                 {
                     description = value;
                     OnPropertyChanged("Description");
@@ -72,7 +72,7 @@ namespace XamGridWPFReporting
         {
             get
             {
-                if ((products == null))
+                if (products == null)
                 {
                     products = new System.Collections.ObjectModel.ObservableCollection<Product>();
                 }
@@ -87,7 +87,7 @@ namespace XamGridWPFReporting
         /// </summary>
         protected virtual void OnPropertyChanged(string propertyName)
         {
-            if ((PropertyChanged != null))
+            if (PropertyChanged != null)
             {
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
