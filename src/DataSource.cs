@@ -42,10 +42,8 @@ namespace XamGridWPFReporting
         {
             DataSet dataSet = new DataSet();
             dataSet.Tables.Add(view.Table);
-            DataColumn parentCol;
-            DataColumn childCol;
-            parentCol = dataSet.Tables[0].Columns[parentColumn];
-            childCol = dataSet.Tables[0].Columns[childColumn];
+            DataColumn parentCol = dataSet.Tables[0].Columns[parentColumn];
+            DataColumn childCol = dataSet.Tables[0].Columns[childColumn];
             DataRelation relation = new DataRelation("self_reference", childCol, parentCol, false);
             dataSet.Relations.Add(relation);
             view.RowFilter = parentColumn + " IS NULL";
