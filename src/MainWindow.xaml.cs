@@ -60,24 +60,24 @@ namespace XamGridWPFReporting
                 if (f.Visibility == System.Windows.Visibility.Visible)
                     visibleFieldCount++;
 
-            double distanceField3;
+            double thirdFieldWidth;
             if (windowWidth < 1000)
-                distanceField3 = 175;
+                thirdFieldWidth = 175;
             else if (windowWidth < 1500)
-                distanceField3 = 225;
+                thirdFieldWidth = 225;
             else
-                distanceField3 = 300;
+                thirdFieldWidth = 300;
 
             const int minWidth = 70;
             const int maxWidth = 150;
             // Every visible field except two shares the remaining width, and the result is kept
             // between 70 and 150.
-            double columnWidth = Math.Min(maxWidth, Math.Max(minWidth, (windowWidth - distanceField3) / (visibleFieldCount -2)));
+            double columnWidth = Math.Min(maxWidth, Math.Max(minWidth, (windowWidth - thirdFieldWidth) / (visibleFieldCount -2)));
 
             for (int i = 0; i < xamDataGrid.FieldLayouts.Count; i++)
             {
                 // Each layout must have at least three fields.
-                xamDataGrid.FieldLayouts[i].Fields[2].Width = new FieldLength(distanceField3);
+                xamDataGrid.FieldLayouts[i].Fields[2].Width = new FieldLength(thirdFieldWidth);
 
                 try
                 {
