@@ -4,9 +4,7 @@
 // nothing. A build for real use references the licensed Infragistics assemblies instead.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
@@ -81,8 +79,8 @@ namespace Infragistics.Windows.DataPresenter
         public event EventHandler<AssigningFieldLayoutToItemEventArgs> AssigningFieldLayoutToItem;
 
         /// <summary>
-        /// Gives each layout without fields one visible Field per property of the items (for a
-        /// DataView, per column), then raises AssigningFieldLayoutToItem once per item.
+        /// Gives each layout without fields one visible Field per column of the DataView that the
+        /// program hands in, then raises AssigningFieldLayoutToItem once per item.
         /// </summary>
         public IEnumerable DataSource
         {
@@ -93,18 +91,14 @@ namespace Infragistics.Windows.DataPresenter
             set
             {
                 dataSource = value;
-                List<object> items = value.Cast<object>().ToList();
-                IEnumerable<string> names = value is DataView view
-                    ? view.Table.Columns.Cast<DataColumn>().Select(column => column.ColumnName)
-                    : items.Take(1).SelectMany(item => TypeDescriptor.GetProperties(item).Cast<PropertyDescriptor>().Select(property => property.Name));
                 foreach (FieldLayout layout in FieldLayouts.Where(layout => layout.Fields.Count == 0))
                 {
-                    foreach (string name in names)
+                    foreach (DataColumn column in ((DataView)value).Table.Columns)
                     {
-                        layout.Fields.Add(new Field { Name = name, Label = name, Visibility = Visibility.Visible });
+                        layout.Fields.Add(new Field { Name = column.ColumnName, Label = column.ColumnName, Visibility = Visibility.Visible });
                     }
                 }
-                foreach (object item in items)
+                foreach (object item in value)
                 {
                     AssigningFieldLayoutToItem?.Invoke(this, new AssigningFieldLayoutToItemEventArgs());
                 }
